@@ -25,8 +25,14 @@ public static class Game
 	public static void Open(string scene)
 	{
 		Application.LoadLevel(scene);
-		Host.Frame();
-		Host.Frame();
+		Frames(1);
+	}
+
+	// A scene opened by the last frame gets one more, so that its Start has run.
+	static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+			if (Host.Frame() && i == count - 1) count++;
 	}
 
 	public static void Run(string line)
@@ -59,7 +65,7 @@ public static class Game
 				break;
 			default: Console.WriteLine($"error: unknown command '{words[0]}'"); break;
 		}
-		for (int i = 0; i < frames; i++) Host.Frame();
+		Frames(frames);
 	}
 
 	// A click selects the button and calls its listeners, unless the button is disabled.

@@ -9,6 +9,7 @@ public static class Scenes
 	public static void Register()
 	{
 		Host.AddScene("MainMenu", MainMenu);
+		Host.AddScene("VehicleSelection", VehicleSelection);
 	}
 
 	static GameObject Make(string name, GameObject parent = null, bool active = true)
@@ -67,5 +68,46 @@ public static class Scenes
 		(menu.Up, menu.down) = Halves(menu.ExitDialog);
 		Button("Yes", menu.ExitDialog, menu.YesButtonClicked);
 		Button("No", menu.ExitDialog, menu.NoButtonClicked);
+	}
+
+	// "_Manager" waits disabled until "Skip" shows the camera and the selection screen.
+	static void VehicleSelection()
+	{
+		Add<AudioSource>("buttonclick");
+		Add<GoogleMobileAdsDemoScript>("GoogleMobileAds");
+		Add<Image>("Loading").enabled = false;
+		var shop = Add<BusSelectionScriptNew>("_Manager");
+		shop.enabled = false;
+		shop.busPrices = new[] { 1000, 2000, 3000, 4000, 5000 };
+		var camera = Make("Main Camera");
+		var buses = new GameObject[6];
+		for (int i = 0; i < 6; i++) buses[i] = Make("Bus" + (i + 5), camera, i == 0);
+		(shop.Bus5, shop.Bus6, shop.Bus7, shop.Bus8, shop.Bus9, shop.Bus10) = (buses[0], buses[1], buses[2], buses[3], buses[4], buses[5]);
+		shop.engineUpgradeParticle = Make("EngineUpgradeParticle", camera, false);
+		var screen = Make("Selection");
+		var skip = Add<skipButtonScript>("Skip");
+		(skip.maincmra, skip.Button) = (camera, screen);
+		skip.gameObject.AddComponent<Button>().onClick.AddListener(skip.skipButton);
+		shop.cashText = Add<Text>("CashText", screen);
+		Button("Back", screen, shop.BackButtonClicked);
+		shop.leftButton = Button("Left", screen, shop.LeftButtonClicked);
+		shop.rightButton = Button("Right", screen, shop.RightButtonClicked);
+		Button("Select", screen, shop.SelectButtonClicked);
+		shop.Locked = Make("locked", screen, false);
+		shop.BuyButton = Button("Buy", screen, shop.BuyButtonClicked);
+		shop.BuyButton.SetActive(false);
+		shop.BusPriceText = Add<Text>("BusPrice", screen);
+		shop.VideoButton = Button("VideoButton", screen, shop.VideoButtonClicked);
+		shop.videoButtonForBus = Button("VehicleVideo", screen, shop.VideoButtonClicked1);
+		shop.NoOfButtonClick = Add<Text>("VideosLeft", shop.videoButtonForBus);
+		shop.unlockAll = Button("unlockall", screen, shop.unlockAllButtonClicked);
+		Button("EngineUpgrade", screen, shop.EngineUpgradeButtonClicked);
+		shop.BuyDialog = Make("BuyDialog", null, false);
+		(shop.Up, shop.down) = Halves(shop.BuyDialog);
+		Button("Yes", shop.BuyDialog, shop.YesButtonClickedBuyDialog);
+		Button("No", shop.BuyDialog, shop.NoButtonClickedBuyDialog);
+		shop.NotEnoughCashDialog = Make("NotEnoughCashDialog", null, false);
+		(shop.Up1, shop.down1) = Halves(shop.NotEnoughCashDialog);
+		Button("OK", shop.NotEnoughCashDialog, shop.OkButtonNotEnoughCash);
 	}
 }

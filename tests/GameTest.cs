@@ -18,7 +18,9 @@ public abstract class GameTest
 	{
 		Console.SetOut(output);
 		Game.Start();
+		// As in a new process: nothing paid, no scene of an earlier test listening to the store.
 		StoreInventory.SetPaidForTest(SoomlaIAPScript.NO_ADS_LIFETIME_PRODUCT_ID, false);
+		StoreEvents.OnItemPurchased = delegate { };
 	}
 
 	protected string Output => output.ToString();

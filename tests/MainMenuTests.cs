@@ -72,6 +72,7 @@ public class MainMenuTests : GameTest
 	{
 		Open("MainMenu", "click Play", "click " + button);
 		Assert.Equal(mode, Pref("SelectedMode"));
+		Assert.Equal("VehicleSelection", Scene);
 	}
 
 	[Fact]

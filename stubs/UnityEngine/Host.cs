@@ -69,8 +69,8 @@ namespace UnityEngine
         public static void PressKey(KeyCode down) => key = down;
 
         // One frame: Start where due, every Update, then the Invokes and coroutines whose time has
-        // come, then a scene load that was asked for.
-        public static void Frame()
+        // come, then a scene load that was asked for; true when it opened a scene.
+        public static bool Frame()
         {
             frame++;
             foreach (var b in Behaviours())
@@ -95,7 +95,9 @@ namespace UnityEngine
                 else Resume(t.owner, t.routine);
             }
             key = null;
-            if (pending is int index) Open(index);
+            if (pending is not int index) return false;
+            Open(index);
+            return true;
         }
 
         static void Open(int index)
