@@ -10,6 +10,7 @@ public static class Scenes
 	{
 		Host.AddScene("MainMenu", MainMenu);
 		Host.AddScene("VehicleSelection", VehicleSelection);
+		Host.AddScene("LevelSelection", LevelSelection);
 	}
 
 	static GameObject Make(string name, GameObject parent = null, bool active = true)
@@ -109,5 +110,26 @@ public static class Scenes
 		shop.NotEnoughCashDialog = Make("NotEnoughCashDialog", null, false);
 		(shop.Up1, shop.down1) = Halves(shop.NotEnoughCashDialog);
 		Button("OK", shop.NotEnoughCashDialog, shop.OkButtonNotEnoughCash);
+	}
+
+	// Ten level buttons, each with its lock, passing their index 0 to 9.
+	static void LevelSelection()
+	{
+		Add<AudioSource>("MUSIC");
+		Add<AudioSource>("buttonclick");
+		Add<GoogleMobileAdsDemoScript>("GoogleMobileAds");
+		Add<Image>("Loading").enabled = false;
+		var levels = Add<LevelSelectionScript>("_LevelSelection");
+		levels.timemodeImage = Make("TimeModeImage");
+		levels.AracdeModeImage = Make("ArcadeModeImage");
+		levels.levels = new GameObject[10];
+		levels.locks = new GameObject[10];
+		for (int i = 0; i < 10; i++)
+		{
+			int index = i;
+			levels.levels[i] = Button("Level" + (i + 1), null, levels.SelectButtonClicked, () => levels.LevelButtonClicked(index));
+			levels.locks[i] = Make("Lock" + (i + 1), levels.levels[i]);
+		}
+		Button("Back", null, levels.BackButtonClicked);
 	}
 }

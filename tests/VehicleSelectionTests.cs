@@ -102,6 +102,19 @@ public class VehicleSelectionTests : GameTest
 	}
 
 	[Fact]
+	public void SelectInArcadeSavesTheVehicleAndLoadsLevelSelection()
+	{
+		Set("SelectedMode", 1);
+		Set("Bus2Status", 1);
+		Open("VehicleSelection", "click Skip", "click Right");
+		var loading = GameObject.Find("Loading").GetComponent<UnityEngine.UI.Image>();
+		Run("click Select");
+		Assert.Equal(2, Pref("SelectedBus"));
+		Assert.True(loading.enabled);
+		Assert.Equal("LevelSelection", Scene);
+	}
+
+	[Fact]
 	public void SelectOnALockedVehicleStartsBuying()
 	{
 		Open("VehicleSelection", "click Skip", "click Right", "click Select");
