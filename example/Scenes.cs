@@ -11,6 +11,11 @@ public static class Scenes
 		Host.AddScene("MainMenu", MainMenu);
 		Host.AddScene("VehicleSelection", VehicleSelection);
 		Host.AddScene("LevelSelection", LevelSelection);
+		for (int n = 1; n <= 10; n++) Host.AddScene("Level" + n, () => Level(false));
+		Host.AddScene("EndLess", () => Level(true));
+		foreach (var prefab in new[] { "level1", "level2", "level3", "level4", "level5", "level7", "level9", "level10", "bicycle" })
+			Host.AddPrefab(prefab);
+		for (int n = 1; n <= 6; n++) Host.AddPrefab("Bicycle" + n);
 	}
 
 	static GameObject Make(string name, GameObject parent = null, bool active = true)
@@ -131,5 +136,105 @@ public static class Scenes
 			levels.locks[i] = Make("Lock" + (i + 1), levels.levels[i]);
 		}
 		Button("Back", null, levels.BackButtonClicked);
+	}
+
+	// A track object that the player's vehicle can meet.
+	static GameObject Track(string name, string tag)
+	{
+		var go = Make(name);
+		go.tag = tag;
+		go.AddComponent<Collider>();
+		return go;
+	}
+
+	// The ten levels (arcade) and, endless, the EndLess scene (time trial, scored by distance).
+	static void Level(bool endless)
+	{
+		foreach (var sound in new[] { "buttonclick", "GPSound", "LevelFailsound", "LevelCompleteSound", "enemy", "chkPoint", "coinSound" })
+			Add<AudioSource>(sound);
+		Add<GoogleMobileAdsDemoScript>("GoogleMobileAds");
+		var level = Make("_Level");
+		var game = level.AddComponent<GameplayScript>();
+		var pause = level.AddComponent<PauseMenuScript>();
+		var objective = level.AddComponent<ObjectiveDialogScript>();
+		game.nitrobuttonsound = Add<AudioSource>("NitroSound");
+		var camera = Make("Main Camera");
+		Add<Image>("Loading").enabled = false;
+		Add<Image>("LevelFailed").enabled = false;
+		Add<Image>("LevelComplete").enabled = false;
+		game.waitImg = Make("WaitImage", null, false);
+		var coinText = Add<Text>("CoinText");
+		var coinPopup = Make("CoinPopup", null, false);
+		coinPopup.AddComponent<coinScript>().coin = coinPopup;
+		var coinParticles = Make("CoinParticles", null, false);
+		var videoButton = Make("VideoButton", null, false);
+		var rig = Make("Bicycles");
+		for (int n = 1; n <= 6; n++)
+		{
+			var vehicle = Make("Bicycle" + n, rig, false);
+			vehicle.tag = "bicycle";
+			vehicle.AddComponent<Collider>();
+			vehicle.AddComponent<CollisionDetection>();
+			var coins = vehicle.AddComponent<coinGetScript>();
+			(coins.coinText, coins.coin, coins.pS) = (coinText, coinPopup, coinParticles);
+			if (endless) vehicle.AddComponent<videoBtnOn>().videoBtn = videoButton;
+		}
+		Track("Coin", "coin");
+		Track("Checkpoint", "checkpoint");
+		Track("Obstacle", "enemy");
+		var finish = Track("Finish", "FinishPoint");
+		finish.AddComponent<ParticleSystem>();
+		finish.AddComponent<particlesScript>();
+		var fireworks = finish.AddComponent<prticlesScript>();
+		(fireworks.firew, fireworks.cmra, fireworks.main) = (new[] { Make("Fireworks", null, false) }, Make("FinishCamera", null, false), camera);
+		var timer = Add<TimeTrialScript>("Timer", Make("TimerPanel"));
+		timer.gameObject.AddComponent<Text>();
+		timer.leveltime = 90;
+		game.allcontrols = Make("AllControls");
+		Button("Pause", game.allcontrols, game.pausebuttonclicked, pause.PauseButtonClicked);
+		game.Controls = Make("Controls", game.allcontrols);
+		pause.Steering = Make("Steering", game.Controls, false);
+		pause.LeftButton = Make("LeftButton", game.Controls);
+		pause.RightButton = Make("RightButton", game.Controls);
+		Button("Nitro", game.Controls, game.NitroButtonClickedDown, game.NitroButtonClickedUp);
+		objective.ObjectiveDialog = Make("ObjectiveDialog");
+		Button("OK", objective.ObjectiveDialog, objective.OkButtonClicked);
+		var paused = game.pausedialouge = pause.PauseDialog = Make("PauseDialog", null, false);
+		(pause.Up, pause.down) = Halves(paused);
+		Button("Resume", paused, pause.ResumeButtonClicked);
+		Button("Restart", paused, pause.RestartButtonClicked);
+		Button("Home", paused, pause.HomeButtonClicked);
+		pause.buttonsTick = Make("ButtonsTick", Button("ButtonsOption", paused, pause.ButtonsOptionClicked));
+		pause.steeringTick = Make("SteeringTick", Button("SteeringOption", paused, pause.SteeringOptionClicked), false);
+		pause.TiltTick = Make("TiltTick", Button("TiltOption", paused, pause.TiltOptionClicked), false);
+		var complete = Add<GameCompleteScript>("GameCompleteDialog", null, false);
+		game.GameCompleteDialog = complete.gameObject;
+		game.RewardText = Add<Text>("RewardText", complete.gameObject);
+		Button("Next", complete.gameObject, complete.NextButtonClicked);
+		Button("Home", complete.gameObject, complete.HomeButtonClicked);
+		Button("Restart", complete.gameObject, complete.RestartButtonClicked);
+		var failed = game.GameFailDialog = Make("GameFailDialog", null, false);
+		if (endless)
+		{
+			var fail = failed.AddComponent<GameFailScript1>();
+			fail.CurrentScore = Add<Text>("CurrentScore", failed);
+			fail.HighScore1 = Add<Text>("BestScore", failed);
+			fail.High = Add<Image>("NewBest", failed);
+			fail.High.enabled = false;
+			Button("Reset", failed, fail.Reset);
+			Button("Restart", failed, fail.RestartButtonClicked);
+			Button("Home", failed, fail.HomeButtonClicked);
+			Track("CrashPlane", "CrashPlane");
+			var distance = Add<DistanceScript>("DistanceText");
+			distance.DistanceText = distance.gameObject.AddComponent<Text>();
+			(distance.Startp, distance.PlayerP) = (Make("StartPoint"), rig);
+			Add<toMainMenu>("BackKey");
+		}
+		else
+		{
+			var fail = failed.AddComponent<GameFailScript>();
+			Button("Restart", failed, fail.RestartButtonClicked);
+			Button("Home", failed, fail.HomeButtonClicked);
+		}
 	}
 }

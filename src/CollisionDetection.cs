@@ -38,6 +38,7 @@ public class CollisionDetection : MonoBehaviour {
 			if(collider.tag == "FinishPoint" && !GameplayScript.isGameComplete)
 			{
 				GameplayScript.isGameComplete = true;
+				Invoke("GameComplete",0.8f);
 			}
 
 		if(collider.tag == "checkpoint"){

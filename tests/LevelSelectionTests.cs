@@ -44,6 +44,7 @@ public class LevelSelectionTests : GameTest
 	public void AnOpenLevelSavesItsNumberShowsAnAdAndLoads()
 	{
 		Set("SelectedMode", 1);
+		Set("SelectedBus", 1);
 		Set("totalLevels1", 3);
 		Open("LevelSelection", "click Level3");
 		Assert.Equal(3, Pref("CurrentEnv"));
@@ -53,6 +54,8 @@ public class LevelSelectionTests : GameTest
 		Run("wait 0.2");
 		Assert.Contains("[ad] interstitial", Output);
 		Assert.Equal("LevelSelection", Scene);
+		Run("wait 0.5");
+		Assert.Equal("Level3", Scene);
 	}
 
 	[Fact]
