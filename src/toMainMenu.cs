@@ -13,7 +13,7 @@ public class toMainMenu : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
 
-            Application.LoadLevel("BPK_MainMenu");
+            Application.LoadLevel("MainMenu");
 
         }
     }

@@ -115,6 +115,21 @@ public class VehicleSelectionTests : GameTest
 	}
 
 	[Fact]
+	public void SelectInTimeTrialShowsAnInterstitialThenLoadsEndLess()
+	{
+		Set("SelectedMode", 2);
+		Open("VehicleSelection", "click Skip", "click Select", "wait 0.4");
+		Assert.Equal(1, Pref("SelectedBus"));
+		Assert.True(GameObject.Find("Loading").GetComponent<UnityEngine.UI.Image>().enabled);
+		Assert.DoesNotContain("[ad] interstitial", Output);
+		Run("wait 0.2");
+		Assert.Contains("[ad] interstitial", Output);
+		Assert.Equal("VehicleSelection", Scene);
+		Run("wait 0.5");
+		Assert.Equal("EndLess", Scene);
+	}
+
+	[Fact]
 	public void SelectOnALockedVehicleStartsBuying()
 	{
 		Open("VehicleSelection", "click Skip", "click Right", "click Select");
