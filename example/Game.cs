@@ -68,7 +68,8 @@ public static class Game
 		Frames(frames);
 	}
 
-	// A click selects the button and calls its listeners, unless the button is disabled.
+	// A click selects the button and calls its listeners, unless the button is disabled; an
+	// exception is printed, as Unity's console does.
 	static void Click(string name)
 	{
 		var button = GameObject.Find(name)?.GetComponent<Button>();
@@ -76,7 +77,14 @@ public static class Game
 		else if (button.enabled)
 		{
 			EventSystem.current.SetSelectedGameObject(button.gameObject);
-			button.onClick.Invoke();
+			try
+			{
+				button.onClick.Invoke();
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine($"[exception] {e.GetType().Name}: {e.Message}");
+			}
 		}
 	}
 
