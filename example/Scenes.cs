@@ -86,9 +86,8 @@ public static class Scenes
 		shop.enabled = false;
 		shop.busPrices = new[] { 1000, 2000, 3000, 4000, 5000 };
 		var camera = Make("Main Camera");
-		var buses = new GameObject[6];
-		for (int i = 0; i < 6; i++) buses[i] = Make("Bus" + (i + 5), camera, i == 0);
-		(shop.Bus5, shop.Bus6, shop.Bus7, shop.Bus8, shop.Bus9, shop.Bus10) = (buses[0], buses[1], buses[2], buses[3], buses[4], buses[5]);
+		GameObject Bus(int n) => Make("Bus" + n, camera, n == 5);
+		(shop.Bus5, shop.Bus6, shop.Bus7, shop.Bus8, shop.Bus9, shop.Bus10) = (Bus(5), Bus(6), Bus(7), Bus(8), Bus(9), Bus(10));
 		shop.engineUpgradeParticle = Make("EngineUpgradeParticle", camera, false);
 		var screen = Make("Selection");
 		var skip = Add<skipButtonScript>("Skip");

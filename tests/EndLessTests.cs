@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class EndLessTests : GameTest
@@ -40,7 +39,7 @@ public class EndLessTests : GameTest
 		Assert.True(Shown("GameFailDialog"));
 		Assert.Equal(":  12", Text("CurrentScore"));
 		Assert.Equal(":  12", Text("BestScore"));
-		Assert.True(GameObject.Find("NewBest").GetComponent<Image>().enabled);
+		Assert.True(ImageShown("NewBest"));
 		Assert.Equal(12, Pref("High"));
 		Run("click Reset");
 		Assert.Equal(":  0", Text("CurrentScore"));
@@ -55,7 +54,7 @@ public class EndLessTests : GameTest
 		Ride("drive 12", "hit Obstacle", "wait 5");
 		Assert.Equal(":  12", Text("CurrentScore"));
 		Assert.Equal(":  50", Text("BestScore"));
-		Assert.False(GameObject.Find("NewBest").GetComponent<Image>().enabled);
+		Assert.False(ImageShown("NewBest"));
 		Assert.Equal(50, Pref("High"));
 	}
 

@@ -47,5 +47,7 @@ public abstract class GameTest
 
 	protected static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
+	protected static bool ImageShown(string name) => GameObject.Find(name).GetComponent<Image>().enabled;
+
 	protected static string Scene => Application.loadedLevelName;
 }

@@ -48,7 +48,7 @@ public class LevelSelectionTests : GameTest
 		Set("totalLevels1", 3);
 		Open("LevelSelection", "click Level3");
 		Assert.Equal(3, Pref("CurrentEnv"));
-		Assert.True(GameObject.Find("Loading").GetComponent<Image>().enabled);
+		Assert.True(ImageShown("Loading"));
 		Run("wait 0.4");
 		Assert.DoesNotContain("[ad] interstitial", Output);
 		Run("wait 0.2");

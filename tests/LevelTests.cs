@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests : GameTest
@@ -73,7 +72,7 @@ public class LevelTests : GameTest
 		Run("wait 1");
 		Assert.Equal(130, Pref("UserCash"));
 		Assert.Equal(0, Pref("Coin"));
-		Assert.True(GameObject.Find("LevelFailed").GetComponent<Image>().enabled);
+		Assert.True(ImageShown("LevelFailed"));
 		Run("wait 3.5");
 		Assert.True(Shown("GameFailDialog"));
 		Assert.Contains("[ad] interstitial", Output);

@@ -120,7 +120,7 @@ public class VehicleSelectionTests : GameTest
 		Set("SelectedMode", 2);
 		Open("VehicleSelection", "click Skip", "click Select", "wait 0.4");
 		Assert.Equal(1, Pref("SelectedBus"));
-		Assert.True(GameObject.Find("Loading").GetComponent<UnityEngine.UI.Image>().enabled);
+		Assert.True(ImageShown("Loading"));
 		Assert.DoesNotContain("[ad] interstitial", Output);
 		Run("wait 0.2");
 		Assert.Contains("[ad] interstitial", Output);
