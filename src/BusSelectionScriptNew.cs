@@ -112,9 +112,10 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// The arrows are re-evaluated every frame and hidden at the ends (1 and 6). As a result,
-		// the wrap-around branches in the click handlers are not reached from the arrows.
-		if(currentBus == 1)
+		// The arrows are re-evaluated every frame and hidden at the ends (1 and 6) and while the buy
+		// dialog is open. As a result, the wrap-around branches in the click handlers are not reached
+		// from the arrows, and Yes buys the vehicle the dialog was opened for.
+		if(currentBus == 1 || BuyDialog.activeSelf)
 		{
 			leftButton.SetActive(false);
 		}
@@ -123,7 +124,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 			leftButton.SetActive(true);
 		}
 		
-		if(currentBus == 6)
+		if(currentBus == 6 || BuyDialog.activeSelf)
 		{
 			rightButton.SetActive(false);
 		}

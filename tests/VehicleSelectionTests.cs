@@ -87,13 +87,16 @@ public class VehicleSelectionTests : GameTest
 	[Fact]
 	public void BuyWithEnoughCashAsksAndYesPaysAndUnlocks()
 	{
-		Open("MainMenu", "click VideoButton", "click VideoButton", "click VideoButton");
-		Run("click Play", "click Arcade", "click Skip", "click Right", "click Buy");
+		Set("UserCash", 1500);
+		Shop("click Right", "click Buy");
 		Assert.True(Shown("BuyDialog"));
 		Run("click No", "wait 1");
 		Assert.False(Shown("BuyDialog"));
 		Assert.Equal(0, Pref("Bus2Status"));
-		Run("click Buy", "click Yes", "wait 1");
+		// While the dialog asks, the arrows stay hidden: Yes buys the vehicle it was opened for.
+		Run("click Buy", "wait 0.5");
+		Assert.False(Shown("Left") || Shown("Right"));
+		Run("click Yes", "wait 1");
 		Assert.False(Shown("BuyDialog"));
 		Assert.Equal(1, Pref("Bus2Status"));
 		Assert.Equal(500, Pref("UserCash"));
