@@ -102,9 +102,7 @@ public class LevelSelectionScript : MonoBehaviour
 			for (int i = 0; i < totalLevel_temp; i++) 
 			{
 				
-				// In mode 2 the locks over unlocked levels are turned on, not off, which is the
-				// opposite of mode 1.
-				locks [i].SetActive (true);
+				locks [i].SetActive (false);
 				
 			}
 			

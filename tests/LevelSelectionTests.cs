@@ -32,12 +32,16 @@ public class LevelSelectionTests : GameTest
 	}
 
 	[Fact]
-	public void TimeTrialShowsTheOtherModeImage()
+	public void TimeTrialShowsTheOtherModeImageAndTheArcadeUnlocks()
 	{
 		Set("SelectedMode", 2);
+		Set("totalLevels1", 3);
 		Open("LevelSelection");
 		Assert.True(Shown("ArcadeModeImage"));
 		Assert.False(Shown("TimeModeImage"));
+		Assert.False(Shown("Lock3"));
+		Assert.True(Enabled("Level3"));
+		Assert.True(Shown("Lock4"));
 	}
 
 	[Fact]
