@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -47,6 +48,10 @@ public static class Game
 			case "key":
 				if (Enum.TryParse(arg, out KeyCode key)) Host.PressKey(key);
 				else Console.WriteLine($"error: unknown key '{arg}'");
+				break;
+			case "ad":
+				if (!Enum.TryParse(arg, out ShowResult result) || !Advertisement.End(result))
+					Console.WriteLine($"error: no video ad to end as '{arg}'");
 				break;
 			case "enter":
 			case "hit": Meet(arg, words[0] == "enter"); break;

@@ -424,13 +424,17 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// An engine upgrade costs a fixed 500 points. For example, 1200 leaves 700.
+	/// An engine upgrade costs a fixed 500 points. For example, 1200 leaves 700. A vehicle whose
+	/// engine is already upgraded is not charged again.
 	/// </summary>
 	public void EngineUpgradeButtonClicked()
 	{
 		int cash = PlayerPrefs.GetInt("UserCash");
 		print (cash);
-		if(cash >= 500)
+		if(PlayerPrefs.GetInt("Car"+currentBus+"EngineStatus") == 1)
+		{
+		}
+		else if(cash >= 500)
 		{
 			cash = cash - 500;
 			 cashText.text = cash.ToString();
@@ -456,16 +460,19 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Grants 500 points when an ad is ready, before the ad is shown.
+	/// Grants 500 points when the ad has been watched to the end.
 	/// </summary>
 	public void VideoButtonClicked()
 	{
 		if(Advertisement.IsReady()){
-			int cash = PlayerPrefs.GetInt("UserCash");
-			cash += 500;
-			PlayerPrefs.SetInt ("UserCash",cash);
-			cashText.text = "" + cash;
-			Advertisement.Show();
+			Advertisement.Show(null, new ShowOptions { resultCallback = result =>
+			{
+				if(result != ShowResult.Finished) return;
+				int cash = PlayerPrefs.GetInt("UserCash");
+				cash += 500;
+				PlayerPrefs.SetInt ("UserCash",cash);
+				cashText.text = "" + cash;
+			}});
 		}
 		PlayClickSound();
 	}
@@ -477,23 +484,26 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	{
 		
 		if(Advertisement.IsReady()){
-			ButtonClick = ButtonClick+1;
-			Advertisement.Show();
+			Advertisement.Show(null, new ShowOptions { resultCallback = result =>
+			{
+				if(result != ShowResult.Finished) return;
+				ButtonClick = ButtonClick+1;
+				if(ButtonClick == 1)
+				{
+					NoOfButtonClick.text = "2";
+				}
+				else if( ButtonClick == 2)
+				{
+					NoOfButtonClick.text = "1";
+				}
+				else if( ButtonClick == 3)
+				{
+					PlayerPrefs.SetInt("Bus" + currentBus + "Status",1);
+					BusStatus(currentBus);
+				}
+			}});
 		}
 		PlayClickSound();
-		if(ButtonClick == 1)
-		{
-			NoOfButtonClick.text = "2";
-		}
-		else if( ButtonClick == 2)
-		{
-			NoOfButtonClick.text = "1";
-		}
-		else if( ButtonClick == 3)
-		{
-			PlayerPrefs.SetInt("Bus" + currentBus + "Status",1);
-			BusStatus(currentBus);
-		}
 		
 	}
 

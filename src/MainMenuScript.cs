@@ -333,18 +333,19 @@ public class MainMenuScript : MonoBehaviour
 		if (Advertisement.IsReady())
 		{
 			
-			// Cash is granted as soon as an ad is ready, before it is shown. It does not depend on
-			// the ad being watched to the end.
-			int cash = PlayerPrefs.GetInt ("UserCash");
-			
-			cash = cash + 500;
-			
-			PlayerPrefs.SetInt ("UserCash", cash);
+			// Cash is granted when the ad has been watched to the end.
+			Advertisement.Show(null, new ShowOptions { resultCallback = result =>
+			{
+				if (result != ShowResult.Finished) return;
+				int cash = PlayerPrefs.GetInt ("UserCash");
+				
+				cash = cash + 500;
+				
+				PlayerPrefs.SetInt ("UserCash", cash);
 
-			
-			CashText.text = cash + string.Empty;		
-
-            Advertisement.Show();
+				
+				CashText.text = cash + string.Empty;		
+			}});
 		}
 
 		PlayClickSound();

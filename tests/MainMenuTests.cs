@@ -76,10 +76,12 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
-	public void VideoAddsCash()
+	public void AWatchedVideoAddsCash()
 	{
 		Set("UserCash", 100);
-		Open("MainMenu", "click VideoButton");
+		Open("MainMenu", "click VideoButton", "ad Skipped");
+		Assert.Equal(100, Pref("UserCash"));
+		Run("click VideoButton", "ad Finished");
 		Assert.Equal("600", Text("CashText"));
 		Assert.Equal(600, Pref("UserCash"));
 		Assert.Contains("[ad] video", Output);

@@ -151,15 +151,21 @@ public class VehicleSelectionTests : GameTest
 		Assert.True(Shown("EngineUpgradeParticle"));
 		Run("wait 0.3");
 		Assert.False(Shown("EngineUpgradeParticle"));
+		Set("UserCash", 1000);
 		Run("click EngineUpgrade");
+		Assert.Equal(1000, Pref("UserCash"));
+		Set("UserCash", 400);
+		Run("click Right", "click EngineUpgrade");
 		Assert.True(Shown("NotEnoughCashDialog"));
 		Assert.Equal(400, Pref("UserCash"));
 	}
 
 	[Fact]
-	public void VideoAddsCash()
+	public void AWatchedVideoAddsCash()
 	{
-		Shop("click VideoButton");
+		Shop("click VideoButton", "ad Skipped");
+		Assert.Equal(0, Pref("UserCash"));
+		Run("click VideoButton", "ad Finished");
 		Assert.Equal(500, Pref("UserCash"));
 		Assert.Equal("500", Text("CashText"));
 		Assert.Contains("[ad] video", Output);
@@ -168,12 +174,14 @@ public class VehicleSelectionTests : GameTest
 	[Fact]
 	public void TheThirdVehicleVideoUnlocksTheVehicleShown()
 	{
-		Shop("click Right", "click Right", "click Right", "click Right", "click VehicleVideo");
+		Shop("click Right", "click Right", "click Right", "click Right", "click VehicleVideo", "ad Failed");
+		Assert.Equal("3", Text("VideosLeft"));
+		Run("click VehicleVideo", "ad Finished");
 		Assert.Equal("2", Text("VideosLeft"));
-		Run("click VehicleVideo");
+		Run("click VehicleVideo", "ad Finished");
 		Assert.Equal("1", Text("VideosLeft"));
 		Assert.Equal(0, Pref("Bus5Status"));
-		Run("click VehicleVideo");
+		Run("click VehicleVideo", "ad Finished");
 		Assert.Equal(1, Pref("Bus5Status"));
 		Assert.False(Shown("locked"));
 	}
