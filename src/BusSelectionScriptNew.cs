@@ -38,6 +38,11 @@ public class BusSelectionScriptNew : MonoBehaviour {
 		Soomla.Store.StoreEvents.OnItemPurchased += onItemPurchased;
 	}
 
+	void OnDestroy(){
+		Soomla.Store.StoreEvents.OnSoomlaStoreInitialized -= onSoomlaStoreInitialized;
+		Soomla.Store.StoreEvents.OnItemPurchased -= onItemPurchased;
+	}
+
 	public void onItemPurchased(Soomla.Store.PurchasableVirtualItem pvi, string payload)
 	{
 		if (pvi.ItemId.Equals(SoomlaIAPScript.NO_ADS_LIFETIME_PRODUCT_ID))

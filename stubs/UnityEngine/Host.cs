@@ -103,6 +103,8 @@ namespace UnityEngine
         static void Open(int index)
         {
             pending = null;
+            foreach (var b in Roots.SelectMany(Tree).SelectMany(go => go.Components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToArray())
+                Call(b, "OnDestroy");
             SceneIndex = index;
             Roots = new List<Transform>();
             timers = new List<Timer>();
@@ -133,6 +135,9 @@ namespace UnityEngine
                 }
             foreach (var child in go.transform.Children) AwakeTree(child.gameObject);
         }
+
+        // An object and everything under it, active or not.
+        static IEnumerable<GameObject> Tree(Transform t) => t.Children.SelectMany(Tree).Prepend(t.gameObject);
 
         internal static IEnumerable<GameObject> ActiveObjects()
         {
