@@ -19,8 +19,7 @@ public class DistanceScript : MonoBehaviour
         // The cast truncates toward zero, so 7.9 units shows as 7; distance is straight-line 3D,
         // not path travelled.
         distancep = (int)Vector3.Distance(Startp.transform.position, PlayerP.transform.position);
-        string distanceNoStr =distancep.ToString();
-        DistanceText.text = distanceNoStr;
+        DistanceText.text = distancep.ToString();
         // Overwritten every frame with the current distance, so it can go down if the player moves
         // back toward the start.
         PlayerPrefs.SetInt("Score", distancep);

@@ -72,43 +72,43 @@ public class GameplayScript : MonoBehaviour {
 
             if (currenEnv == 1 || currenEnv == 6)
             {
-               GameObject go = Instantiate(Resources.Load("level1")) as GameObject;
+               Instantiate(Resources.Load("level1"));
 
             }
             else   if (currenEnv == 2)
             {
-                GameObject go = Instantiate(Resources.Load("level2")) as GameObject;
+                Instantiate(Resources.Load("level2"));
 
             }
             else if (currenEnv == 7)
             {
-                GameObject go = Instantiate(Resources.Load("level7")) as GameObject;
+                Instantiate(Resources.Load("level7"));
 
             }
             else if (currenEnv == 3 || currenEnv == 8)
             {
-                GameObject go = Instantiate(Resources.Load("level3")) as GameObject;
+                Instantiate(Resources.Load("level3"));
 
             }
             else if (currenEnv == 4)
             {
-                GameObject go = Instantiate(Resources.Load("level4")) as GameObject;
+                Instantiate(Resources.Load("level4"));
 
             }
             else if (currenEnv == 9)
             {
-                GameObject go = Instantiate(Resources.Load("level9")) as GameObject;
+                Instantiate(Resources.Load("level9"));
 
             }
             else if (currenEnv == 5)
             {
-                GameObject go = Instantiate(Resources.Load("level5")) as GameObject;
+                Instantiate(Resources.Load("level5"));
 
             }
             else if (currenEnv == 10)
             {
 
-                GameObject go = Instantiate(Resources.Load("level10")) as GameObject;
+                Instantiate(Resources.Load("level10"));
             }
 		}
 
