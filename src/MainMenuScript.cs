@@ -69,7 +69,7 @@ public class MainMenuScript : MonoBehaviour
 		int alreadyRated = PlayerPrefs.GetInt ("AlreadyRated");
 
 		// The launch counter starts at 1 and increments after this check. The prompt therefore
-		// shows on launches 2, 5, 8 and so on, until the player chooses to rate.
+		// shows on launches 3, 6, 9 and so on, until the player chooses to rate.
 		if (alreadyRated == 0 && showRateDialog % 3 == 0) 
 		{
 
